@@ -1,0 +1,17 @@
+namespace TRxConsole.My {
+    
+    
+    /// <summary>
+    /// Provides application events for this application.
+    /// </summary>
+    /// <remarks>
+    /// This class is used internally by the .NET run-time.
+    /// </remarks>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("MyTemplate", "8.0.0.0")]
+    [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
+    internal class MyApplication : global::Microsoft.VisualBasic.ApplicationServices.ConsoleApplicationBase {
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public MyApplication() {
+        }
+    }
+}
