@@ -62,7 +62,6 @@ namespace TRxConsole
 						catch (Exception ex)
 						{
 							ProjectData.SetProjectError(ex);
-							Exception ex2 = ex;
 							StreamWriter _ErrFile;
 							string ErrMess = "";
 							
@@ -72,7 +71,7 @@ namespace TRxConsole
 							_ErrFile.WriteLine(ErrMess);
 							ErrMess = "==================================================";
 							_ErrFile.WriteLine(ErrMess);
-							ErrMess = ex2.ToString();
+							ErrMess = ex.ToString();
 							_ErrFile.WriteLine(ErrMess);
 							ErrMess = "";
 							_ErrFile.WriteLine(ErrMess);
