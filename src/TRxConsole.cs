@@ -13,13 +13,13 @@ namespace TRxConsole
 		{
 			
 			// The parameter file is looked up in the current directory, not beside the executable.
-			if (!(File.Exists((FileSystem.CurDir() + "\\TRx_PAR.par"))))
+			if (!File.Exists(FileSystem.CurDir() + "\\TRx_PAR.par"))
 			{
 				StreamWriter _ErrFile;
 				string ErrMess = "";
 				
 				// AppendText creates the log if absent and keeps earlier entries.
-				_ErrFile = File.AppendText((FileSystem.CurDir() + "\\TRx_ERR.log"));
+				_ErrFile = File.AppendText(FileSystem.CurDir() + "\\TRx_ERR.log");
 				ErrMess = "";
 				ErrMess = Strings.Format(System.DateTime.Now, "MM/dd/yyyy  HH:mm:ss") + " - TRx_Console Error Log";
 				_ErrFile.WriteLine(ErrMess);
@@ -65,7 +65,7 @@ namespace TRxConsole
 							StreamWriter _ErrFile;
 							string ErrMess = "";
 							
-							_ErrFile = File.AppendText((FileSystem.CurDir() + "\\TRx_ERR.log"));
+							_ErrFile = File.AppendText(FileSystem.CurDir() + "\\TRx_ERR.log");
 							ErrMess = "";
 							ErrMess = Strings.Format(System.DateTime.Now, "MM/dd/yyyy  HH:mm:ss") + " - TRx_Console Error Log";
 							_ErrFile.WriteLine(ErrMess);
