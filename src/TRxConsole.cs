@@ -46,14 +46,20 @@ namespace TRxConsole
 					{
 						try
 						{
-							Console.Clear();
 							// Setting WindowHeight throws when there is no console window or
-							// output is redirected, and that is caught like a failed command.
-							Console.WindowHeight = 3;
-							Console.Title = "TRx Console";
-							Console.WindowLeft = 0;
-							Console.WindowTop = 0;
-							Console.ForegroundColor = ConsoleColor.Yellow;
+							// output is redirected; the setup is only cosmetic, so the command still runs.
+							try
+							{
+								Console.Clear();
+								Console.WindowHeight = 3;
+								Console.Title = "TRx Console";
+								Console.WindowLeft = 0;
+								Console.WindowTop = 0;
+								Console.ForegroundColor = ConsoleColor.Yellow;
+							}
+							catch (Exception)
+							{
+							}
 							// Shell with Wait true and timeout -1 blocks until the command exits,
 							// so commands run strictly one after another in file order; a command
 							// that cannot be started throws and ends the whole run.

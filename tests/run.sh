@@ -25,5 +25,9 @@ check "missing parameter file is logged after earlier entries" '[ $rc = 1 ] && [
 run 'sh -c "echo one >> out.txt"\nno-such-command-trx\nsh -c "echo three >> out.txt"\n' ''
 check "a command that cannot start is logged and ends the run" '[ $rc = 1 ] && [ "$(cat out.txt)" = one ] && grep -q "Exception" TRx_ERR.log'
 
+cd "$(mktemp -d -p "$base")" && printf 'sh -c "echo one >> out.txt"\n' > TRx_PAR.par
+TERM=xterm script -qec "MONO_IOMAP=all mono '$exe'" /dev/null </dev/null >/dev/null 2>&1; rc=$?
+check "a terminal whose window cannot be sized still runs the commands" '[ $rc = 0 ] && [ "$(cat out.txt)" = one ] && [ ! -e TRx_ERR.log ]'
+
 echo "$passed passed, $failed failed"
 [ "$failed" = 0 ]
